@@ -1,0 +1,52 @@
+using UnityEngine;
+
+/// <summary>
+/// Survival checkpoint. Each correct pass resets the survival timer, and this object stays active
+/// only in Survival mode.
+/// </summary>
+public class SurvivalCheckpointScript : MonoBehaviour
+{
+
+    public static GameObject playerTransform = null;
+    public static int CheckPointcounter = 0;
+    public SurvivalRaceScript obj;
+ 
+    void Start()
+    {
+        playerTransform = GameObject.FindWithTag("PlayerCar");
+        obj = new SurvivalRaceScript();
+        CheckPointcounter = 0; 
+        if (RaceTypeSelection.raceType == "Survival")
+            gameObject.SetActive(true);
+        else
+            gameObject.SetActive(false);
+    }
+
+    void OnTriggerEnter(Collider other)
+    {
+        if (!other.CompareTag("PlayerCar"))
+            return;
+
+        if (transform == playerTransform.GetComponent<CarCheckPointScript>().checkPointArray[CarCheckPointScript.currentCheckpoint].transform)
+        {
+
+            // The timer is reset before the lap and checkpoint state moves on, so every valid
+            // checkpoint, including the wrapping one, grants more time.
+            obj.ResetTimer();
+            CheckPointcounter++;
+            if (CarCheckPointScript.currentCheckpoint + 1 < playerTransform.transform.GetComponent<CarCheckPointScript>().checkPointArray.Length)
+            {
+                if (CarCheckPointScript.currentCheckpoint == 0)
+                    CarCheckPointScript.currentLap++;
+                CarCheckPointScript.currentCheckpoint++;
+
+            }
+            else
+                CarCheckPointScript.currentCheckpoint = 0;
+
+            
+            playerTransform.GetComponent<CarCheckPointScript>().checkpointCounter++;
+        }
+    }
+
+}
