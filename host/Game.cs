@@ -42,14 +42,17 @@ public partial class Game
 
 	public void Wait(float seconds) { Frames((int)Math.Round(seconds / EngineLoop.FrameTime)); }
 
-	/// <summary>Presses the mouse for one frame over the point, given from the bottom left, and releases it.</summary>
+	/// <summary>
+	/// Presses the mouse for one frame over the point, given from the bottom left, and releases it;
+	/// one more frame shows what the release did.
+	/// </summary>
 	public void Click(Vector2 point)
 	{
 		Input.pointer = point;
 		Input.mouseButton = true;
 		Frames(1);
 		Input.mouseButton = false;
-		Frames(1);
+		Frames(2);
 	}
 
 	public void Touch(Vector2 point) { Touch(point, point); }
@@ -62,6 +65,7 @@ public partial class Game
 		Input.touchesNext[0] = new UnityEngine.Touch { position = to, phase = TouchPhase.Ended };
 		Frames(1);
 		Input.touchesNext.Clear();
+		Frames(1);
 	}
 
 	public void Key(KeyCode key) { Hold(key, EngineLoop.FrameTime); }
