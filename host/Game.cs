@@ -55,14 +55,12 @@ public partial class Game
 		Frames(2);
 	}
 
-	public void Touch(Vector2 point) { Touch(point, point); }
-
-	/// <summary>A touch that begins at one point and ends at another in the next frame.</summary>
-	public void Touch(Vector2 from, Vector2 to)
+	/// <summary>A touch at the point for one frame, ended the next; one more frame shows what it did.</summary>
+	public void Touch(Vector2 point)
 	{
-		Input.touchesNext.Add(new UnityEngine.Touch { position = from, phase = TouchPhase.Began });
+		Input.touchesNext.Add(new UnityEngine.Touch { position = point, phase = TouchPhase.Began });
 		Frames(1);
-		Input.touchesNext[0] = new UnityEngine.Touch { position = to, phase = TouchPhase.Ended };
+		Input.touchesNext[0] = new UnityEngine.Touch { position = point, phase = TouchPhase.Ended };
 		Frames(1);
 		Input.touchesNext.Clear();
 		Frames(1);
@@ -187,6 +185,7 @@ public partial class Game
 			case "loadingScene": Loading(); break;
 			case "MapSelection": MapSelection(); break;
 			case "raceSelection": RaceSelection(); break;
+			case "carSelection": CarSelection(); break;
 			default: output.WriteLine("the host does not have " + level + " yet"); break;
 		}
 	}
