@@ -186,7 +186,8 @@ public partial class Game
 			case "MapSelection": MapSelection(); break;
 			case "raceSelection": RaceSelection(); break;
 			case "carSelection": CarSelection(); break;
-			default: output.WriteLine("the host does not have " + level + " yet"); break;
+			case "rewardScene": Reward(); break;
+			default: Track(level); break;
 		}
 	}
 

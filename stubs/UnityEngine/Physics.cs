@@ -1,5 +1,6 @@
-// Stand-in for the engine: plain physics, no solver. Bodies move by their forces and drag and stay
-// above the ground plane y = 0; triggers report when they start to overlap; rays find boxes.
+// Stand-in for the engine: plain physics, no solver. Bodies move by their forces and drag, stay
+// above the ground plane y = 0 and are gripped by it sideways; triggers report when they start to
+// overlap; rays find boxes.
 using System;
 using System.Collections.Generic;
 
@@ -18,10 +19,18 @@ namespace UnityEngine
 		public void AddForce(Vector3 f) { force += f; }
 		public void AddTorque(Vector3 t) { torque += t; }
 
+		// How fast the ground takes away a body's sideways speed, as a wheel's friction does.
+		const float Grip = 4;
+
 		internal void Step(float dt)
 		{
 			velocity += force / mass * dt;
 			velocity *= Math.Max(0, 1 - drag * dt);
+			if (transform.position.y <= 0.01f)
+			{
+				Vector3 side = transform.right;
+				velocity -= side * Vector3.Dot(velocity, side) * Math.Min(1, Grip * dt);
+			}
 			angularVelocity += torque / mass * dt;
 			angularVelocity *= Math.Max(0, 1 - angularDrag * dt);
 			force = torque = Vector3.zero;
@@ -57,6 +66,10 @@ namespace UnityEngine
 		public Vector3 center;
 		public Vector3 size = Vector3.one;
 
+		// Where the box was when the colliders were gathered this frame, and how far it reaches.
+		internal Vector3 near;
+		internal float reach;
+
 		internal Vector3 Center { get { return transform.TransformPoint(center); } }
 		internal Vector3 HalfSize { get { return Vector3.Scale(size, transform.lossyScale) / 2; } }
 	}
@@ -78,15 +91,29 @@ namespace UnityEngine
 	{
 		static HashSet<(BoxCollider, BoxCollider)> touching = new HashSet<(BoxCollider, BoxCollider)>();
 
-		internal static void Reset() { touching.Clear(); }
+		internal static void Reset() { touching.Clear(); collidersFrame = -1; }
 
+		// Room for a box that moved since the colliders were gathered.
+		const float Slack = 5;
+		static List<BoxCollider> colliders;
+		static int collidersFrame = -1;
+
+		// The enabled box colliders of the scene, gathered once a frame.
 		static List<BoxCollider> Colliders()
 		{
-			List<BoxCollider> all = new List<BoxCollider>();
+			if (collidersFrame == EngineLoop.frameCount) return colliders;
+			collidersFrame = EngineLoop.frameCount;
+			List<BoxCollider> all = colliders = new List<BoxCollider>();
 			foreach (GameObject go in EngineLoop.objects)
 				if (go.activeInHierarchy)
 					foreach (Component c in go.components)
-						if (c is BoxCollider && ((BoxCollider)c).enabled) all.Add((BoxCollider)c);
+						if (c is BoxCollider && ((BoxCollider)c).enabled)
+						{
+							BoxCollider box = (BoxCollider)c;
+							box.near = box.Center;
+							box.reach = box.HalfSize.magnitude + Slack;
+							all.Add(box);
+						}
 			return all;
 		}
 
@@ -95,23 +122,26 @@ namespace UnityEngine
 			foreach (GameObject go in EngineLoop.objects.ToArray())
 				if (go.activeInHierarchy && go.rigidbody != null) go.rigidbody.Step(dt);
 
+			// Only a collider that moves with a rigidbody can start to touch another.
 			List<BoxCollider> all = Colliders();
+			Dictionary<BoxCollider, Rigidbody> bodies = new Dictionary<BoxCollider, Rigidbody>();
+			foreach (BoxCollider c in all) if (c.attachedRigidbody != null) bodies[c] = c.attachedRigidbody;
+			List<BoxCollider> moving = new List<BoxCollider>(bodies.Keys);
 			HashSet<(BoxCollider, BoxCollider)> now = new HashSet<(BoxCollider, BoxCollider)>();
 			List<(BoxCollider, BoxCollider)> entered = new List<(BoxCollider, BoxCollider)>();
-			for (int i = 0; i < all.Count; i++)
-			{
-				Rigidbody bodyA = all[i].attachedRigidbody;
-				for (int j = 0; j < all.Count; j++)
+			for (int i = 0; i < moving.Count; i++)
+				foreach (BoxCollider b in all)
 				{
-					BoxCollider a = all[i], b = all[j];
-					if (a == b || !(a.isTrigger || b.isTrigger) || bodyA == null) continue;
-					Rigidbody bodyB = b.attachedRigidbody;
-					if (bodyB == bodyA || (bodyB != null && j < i)) continue;
+					BoxCollider a = moving[i];
+					if (!b.enabled) continue;
+					Rigidbody bodyB;
+					bodies.TryGetValue(b, out bodyB);
+					if (a == b || !(a.isTrigger || b.isTrigger) || bodyB == bodies[a]) continue;
+					if (bodyB != null && moving.IndexOf(b) < i) continue;
 					if (!Overlap(a, b)) continue;
 					now.Add((a, b));
 					if (!touching.Contains((a, b))) entered.Add((a, b));
 				}
-			}
 			touching = now;
 			foreach ((BoxCollider a, BoxCollider b) in entered)
 			{
@@ -139,6 +169,7 @@ namespace UnityEngine
 		// heights apart.
 		static bool Overlap(BoxCollider a, BoxCollider b)
 		{
+			if ((a.near - b.near).magnitude > a.reach + b.reach) return false;
 			Vector3 ca = a.Center, cb = b.Center, ha = a.HalfSize, hb = b.HalfSize;
 			if (Math.Abs(ca.y - cb.y) > ha.y + hb.y) return false;
 			Vector3[] axes = { Flat(a.transform.right), Flat(a.transform.forward), Flat(b.transform.right), Flat(b.transform.forward) };
@@ -165,6 +196,7 @@ namespace UnityEngine
 			float best = distance;
 			foreach (BoxCollider box in Colliders())
 			{
+				if (!box.enabled || (box.near - origin).magnitude > best + box.reach) continue;
 				Quaternion inverse = Quaternion.Inverse(box.transform.rotation);
 				Vector3 o = inverse * (origin - box.Center), d = inverse * direction.normalized, h = box.HalfSize;
 				if (Math.Abs(o.x) <= h.x && Math.Abs(o.y) <= h.y && Math.Abs(o.z) <= h.z) continue;
