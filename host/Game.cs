@@ -26,6 +26,8 @@ public partial class Game
 		EngineLoop.output = output;
 		EngineLoop.levels = Levels;
 		EngineLoop.build = Build;
+		// The survival countdown writes the time text after the lap timer has, so the count shows.
+		EngineLoop.executionOrder[typeof(SurvivalRaceScript)] = 1;
 		PlayerPrefs.path = prefsFile;
 		Application.platform = platform;
 		Screen.width = width;

@@ -12,7 +12,7 @@ public class StartingDifferentRace : MonoBehaviour {
 	void Awake () {
 		EliminationRaceManager.PlayerEliminated=false;
 		this.transform.GetComponent<SurvivalRaceScript>().enabled = false;
-		if(RaceTypeSelection.raceType=="NormalRace"){
+		if(RaceTypeSelection.raceType=="Normal"){
 
 			noOfLaps=3;
 			// The survival countdown is reset in every mode, but its script is enabled only for
