@@ -84,6 +84,7 @@ public partial class Game
 	{
 		EngineLoop.Broadcast("OnApplicationPause", !on);
 		EngineLoop.Broadcast("OnApplicationFocus", on);
+		Frames(1);
 	}
 
 	/// <summary>

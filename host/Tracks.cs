@@ -254,7 +254,7 @@ public partial class Game
 		Rigidbody body = car.AddComponent<Rigidbody>();
 		body.mass = 1000;
 		body.drag = 0.1f;
-		body.angularDrag = 5;
+		body.angularDrag = 20;
 		Box(car, new Vector3(2, 1.2f, 4.5f), false);
 		car.AddComponent<Renderer>().sharedMaterial.mainTexture = Tex(name + " color0");
 		CarMovement movement = car.AddComponent<CarMovement>();

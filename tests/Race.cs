@@ -16,16 +16,15 @@ public class Race : Play
 		Assert.Equal(map + "Track", Scene);
 	}
 
-	public static float CurveSpeed = 30;
-
 	protected static GameObject Car { get { return GameObject.FindWithTag("PlayerCar"); } }
 
 	static float Yaw(Vector3 v) { return Mathf.Atan2(v.x, v.z) * Mathf.Rad2Deg; }
-	static float Turn(float from, float to) { return Mathf.Repeat(to - from + 180, 360) - 180; }
+	protected static float Turn(float from, float to) { return Mathf.Repeat(to - from + 180, 360) - 180; }
 
 	/// <summary>
 	/// Drives for the given seconds, or until the race is over: holds the arrow key that turns the
-	/// car toward a point past the next checkpoint, and Space when going too fast for the turn.
+	/// car toward a point past the next checkpoint, and Space when it goes faster than the top speed
+	/// or slides.
 	/// </summary>
 	protected void Drive(float seconds, float topSpeed = 1000)
 	{
@@ -47,10 +46,9 @@ public class Race : Play
 				float wanted = Yaw(target - car.transform.position);
 				float drift = velocity.magnitude > 5 ? Turn(Yaw(velocity), wanted) : 0;
 				float error = Turn(car.transform.eulerAngles.y, wanted + drift);
-				float bend = System.Math.Abs(Turn(Yaw(velocity), checkpoints[(next + 1) % checkpoints.Length].eulerAngles.y));
 				if (error > 2) Input.keys.Add(KeyCode.RightArrow);
 				if (error < -2) Input.keys.Add(KeyCode.LeftArrow);
-				if (velocity.magnitude > topSpeed || (bend > 20 && velocity.magnitude > CurveSpeed) || (System.Math.Abs(drift) > 25 && velocity.magnitude > 20))
+				if (velocity.magnitude > topSpeed || (Math.Abs(drift) > 25 && velocity.magnitude > 20))
 					Input.keys.Add(KeyCode.Space);
 			}
 			game.Frames(1);
