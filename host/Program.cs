@@ -14,16 +14,20 @@ static class Program
 		RuntimePlatform platform = RuntimePlatform.WindowsPlayer;
 		int width = 800, height = 480;
 		string prefs = "playerprefs.txt";
-		for (int i = 0; i + 1 < args.Length; i += 2)
+		for (int i = 0; i < args.Length; i += 2)
 		{
-			string[] size = args[i + 1].Split('x');
-			if (args[i] == "--platform" && Enum.TryParse(args[i + 1], true, out platform)) continue;
-			if (args[i] == "--screen" && size.Length == 2 && int.TryParse(size[0], out width) && int.TryParse(size[1], out height)) continue;
-			if (args[i] == "--prefs") { prefs = args[i + 1]; continue; }
-			Console.Error.WriteLine("usage: host [--platform WindowsPlayer|Android] [--screen 800x480] [--prefs FILE]");
-			return 2;
+			string value = i + 1 < args.Length ? args[i + 1] : "";
+			string[] size = value.Split('x');
+			bool ok = args[i] == "--platform" ? Enum.TryParse(value, true, out platform)
+				: args[i] == "--screen" ? size.Length == 2 && int.TryParse(size[0], out width) && int.TryParse(size[1], out height)
+				: args[i] == "--prefs" && value != "";
+			if (args[i] == "--prefs") prefs = value;
+			if (!ok)
+			{
+				Console.Error.WriteLine("usage: host [--platform WindowsPlayer|Android] [--screen WIDTHxHEIGHT] [--prefs FILE]");
+				return 2;
+			}
 		}
-		if (args.Length % 2 != 0) { Console.Error.WriteLine("usage: host [--platform WindowsPlayer|Android] [--screen 800x480] [--prefs FILE]"); return 2; }
 
 		Game game = new Game(Console.Out, prefs, platform, width, height);
 		string line;

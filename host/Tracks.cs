@@ -246,17 +246,25 @@ public partial class Game
 		return animation;
 	}
 
+	/// <summary>A car's body: a rigidbody of 1000 kg in a box, and its renderer.</summary>
+	static GameObject CarBody(string name, string tag, float drag, float angularDrag)
+	{
+		GameObject car = new GameObject(name);
+		car.tag = tag;
+		Rigidbody body = car.AddComponent<Rigidbody>();
+		body.mass = 1000;
+		body.drag = drag;
+		body.angularDrag = angularDrag;
+		Box(car, new Vector3(2, 1.2f, 4.5f), false);
+		car.AddComponent<Renderer>();
+		return car;
+	}
+
 	/// <summary>The player's car: its body box holds ten probes that cast rays at walls and opponents.</summary>
 	GameObject RaceCar(string name)
 	{
-		GameObject car = new GameObject(name);
-		car.tag = "PlayerCar";
-		Rigidbody body = car.AddComponent<Rigidbody>();
-		body.mass = 1000;
-		body.drag = 0.1f;
-		body.angularDrag = 20;
-		Box(car, new Vector3(2, 1.2f, 4.5f), false);
-		car.AddComponent<Renderer>().sharedMaterial.mainTexture = Tex(name + " color0");
+		GameObject car = CarBody(name, "PlayerCar", 0.1f, 20);
+		car.renderer.sharedMaterial.mainTexture = Tex(name + " color0");
 		CarMovement movement = car.AddComponent<CarMovement>();
 		movement.leftWheel = Child(car, "leftTrail", new Vector3(-0.8f, 0, -1.8f), 0).AddComponent<TrailRenderer>();
 		movement.rightWheel = Child(car, "rightTrail", new Vector3(0.8f, 0, -1.8f), 0).AddComponent<TrailRenderer>();
@@ -302,13 +310,7 @@ public partial class Game
 
 	GameObject AiCar(string name)
 	{
-		GameObject car = new GameObject(name);
-		car.tag = "AICar";
-		Rigidbody body = car.AddComponent<Rigidbody>();
-		body.mass = 1000;
-		body.drag = 0.34f;
-		Box(car, new Vector3(2, 1.2f, 4.5f), false);
-		car.AddComponent<Renderer>();
+		GameObject car = CarBody(name, "AICar", 0.34f, 0.05f);
 		car.AddComponent<AIMovementScript>();
 		car.AddComponent<PositioningAICar>();
 		car.AddComponent<AICarCheckpointScript>();

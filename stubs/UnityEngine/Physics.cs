@@ -82,8 +82,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public float distance;
-		public Vector3 point;
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
@@ -205,8 +203,6 @@ namespace UnityEngine
 					continue;
 				best = near;
 				hit.collider = box;
-				hit.distance = near;
-				hit.point = origin + direction.normalized * near;
 			}
 			return hit.collider != null;
 		}
