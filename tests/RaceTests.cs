@@ -81,7 +81,7 @@ public class RaceTests : Race
 		Assert.Equal(122f / 5, car.nitrousHeight, 1);
 		Assert.Equal(car.nitrousHeight, GameObject.Find("orangeColor").guiTexture.pixelInset.height, 1);
 		Assert.False(pickup.GetComponentInChildren<Renderer>().enabled);
-		Assert.False(pickup.collider.enabled);
+		Assert.False(pickup.GetComponent<Collider>().enabled);
 
 		float speed = Car.rigidbody.velocity.magnitude;
 		Do("key S");
