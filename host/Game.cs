@@ -57,11 +57,16 @@ public partial class Game
 		Frames(2);
 	}
 
-	/// <summary>A touch at the point for one frame, ended the next; one more frame shows what it did.</summary>
-	public void Touch(Vector2 point)
+	/// <summary>
+	/// A touch at the point that begins, stays for the seconds given, and ends the next frame; one
+	/// more frame shows what it did.
+	/// </summary>
+	public void Touch(Vector2 point, float seconds = 0)
 	{
 		Input.touchesNext.Add(new UnityEngine.Touch { position = point, phase = TouchPhase.Began });
 		Frames(1);
+		Input.touchesNext[0] = new UnityEngine.Touch { position = point, phase = TouchPhase.Stationary };
+		Wait(seconds);
 		Input.touchesNext[0] = new UnityEngine.Touch { position = point, phase = TouchPhase.Ended };
 		Frames(1);
 		Input.touchesNext.Clear();
@@ -108,7 +113,10 @@ public partial class Game
 		return null;
 	}
 
-	/// <summary>Prints the scene: its GUITextures, GUITexts and the last frame's immediate-GUI draws.</summary>
+	/// <summary>
+	/// Prints the scene: its GUITextures, GUITexts, the last frame's immediate-GUI draws and the sounds
+	/// that play.
+	/// </summary>
 	public void Show()
 	{
 		output.WriteLine("scene " + Application.loadedLevelName);
@@ -124,6 +132,11 @@ public partial class Game
 		}
 		foreach (GUI.Draw d in GUI.lastFrame)
 			output.WriteLine("  " + (d.button ? "button " : "draw ") + Name(d.texture) + " at " + d.rect);
+		foreach (GameObject go in EngineLoop.objects.ToArray())
+			if (go.transform.parent == null && go.activeSelf)
+				foreach (AudioSource a in go.GetComponentsInChildren<AudioSource>())
+					if (a.enabled && a.isPlaying)
+						output.WriteLine(string.Format(CultureInfo.InvariantCulture, "  sound {0}: {1} (volume {2}, pitch {3})", a.gameObject.name, Name(a.clip), a.volume, a.pitch));
 	}
 
 	static string Name(Object o) { return o == null ? "(none)" : o.name; }
@@ -143,11 +156,15 @@ public partial class Game
 			case "click":
 			case "touch":
 				Vector2? point = null;
-				float x, y;
-				if (w.Length == 3 && Number(w[1], out x) && Number(w[2], out y)) point = new Vector2(x, y);
-				else if (w.Length >= 2) point = Find(line.Trim().Substring(w[0].Length).Trim());
+				float x = 0, y = 0, seconds = 0;
+				// A touch may end with the seconds it is held: touch NAME S, touch X Y S.
+				bool xy = w.Length >= 3 && Number(w[1], out x) && Number(w[2], out y);
+				int end = w.Length;
+				if (w[0] == "touch" && (xy ? w.Length == 4 : w.Length >= 3) && Number(w[w.Length - 1], out seconds)) end--;
+				if (xy && end == 3) point = new Vector2(x, y);
+				else if (end >= 2) point = Find(string.Join(" ", w, 1, end - 1));
 				if (point == null) { output.WriteLine("nothing called that is shown"); return true; }
-				if (w[0] == "click") Click(point.Value); else Touch(point.Value);
+				if (w[0] == "click") Click(point.Value); else Touch(point.Value, seconds);
 				return true;
 			case "key":
 			case "hold":

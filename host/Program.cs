@@ -34,7 +34,7 @@ static class Program
 		while (!game.Over && (line = Console.ReadLine()) != null)
 		{
 			if (!game.Run(line))
-				Console.WriteLine("commands: wait S | click NAME | click X Y | touch NAME | touch X Y | key KEY | hold KEY S | tilt X | focus on|off | show");
+				Console.WriteLine("commands: wait S | click NAME | click X Y | touch NAME [S] | touch X Y [S] | key KEY | hold KEY S | tilt X | focus on|off | show");
 		}
 		if (game.Over) Console.WriteLine("quit");
 		return 0;

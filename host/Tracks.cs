@@ -142,12 +142,13 @@ public partial class Game
 		main.tag = "MainCamera";
 		main.AddComponent<Camera>();
 		main.AddComponent<CameraFollowScript>();
-		PausingApplication pause = main.AddComponent<PausingApplication>();
-		foreach (string field in new[] { "resumeImage", "menuImage", "restartImage", "bgImage", "pauseTexture", "settingTexture", "helpTextTexture", "settingsGUITexture", "startOn", "startOff" })
-			typeof(PausingApplication).GetField(field).SetValue(pause, Tex(field));
+		// The settings overlay comes first, so the pause buttons are drawn over it.
 		InGameSettingScript settings = main.AddComponent<InGameSettingScript>();
 		foreach (string field in new[] { "backButton", "accelButton1", "accelButton2", "joystickButton1", "joystickButton2", "sound1", "sound2", "music1", "music2", "transparentScreen", "settingTextTexture", "bgImage", "settingsOn", "settingsOff" })
 			typeof(InGameSettingScript).GetField(field).SetValue(settings, Tex(field));
+		PausingApplication pause = main.AddComponent<PausingApplication>();
+		foreach (string field in new[] { "resumeImage", "menuImage", "restartImage", "bgImage", "pauseTexture", "settingTexture", "helpTextTexture", "settingsGUITexture", "startOn", "startOff" })
+			typeof(PausingApplication).GetField(field).SetValue(pause, Tex(field));
 		Type minimapType = level == "LondonTrack" ? typeof(LondonMinimap) : level == "MoscowTrack" ? typeof(MoscowMinimapScript) : typeof(MiniMapScript);
 		Component minimap = main.AddComponent(minimapType);
 		foreach (string field in new[] { "miniMap", "playerIcon1", "playerIcon2", "playerIcon3", "playerIcon4", "enemyIcon1", "enemyIcon2", "enemyIcon3", "enemyIcon4" })

@@ -15,12 +15,14 @@ public class DisplayingLogo : MonoBehaviour {
 
     /// <summary>
     /// OnGUI runs several times per frame and starts a new coroutine each time. The first one still
-    /// hides the logo after 2 seconds and loads MainMenu after 4.
+    /// swaps the logo for the splash screen after 2 seconds and loads MainMenu after 4.
     /// </summary>
     void OnGUI()
     {
         if(!showSplashScreen)
         GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), alverenLogo);
+        else
+        GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), splashScreen);
         StartCoroutine(DisplayImage());
     }
 

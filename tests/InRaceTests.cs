@@ -16,17 +16,6 @@ public class InRaceTests : Race
 
 	static bool Drawn(string texture) { return GUI.lastFrame.Any(d => d.texture != null && d.texture.name == texture); }
 
-	static void HoldTouch(string name, Game game, int frames)
-	{
-		Input.touchesNext.Add(new Touch { position = game.Find(name).Value, phase = TouchPhase.Began });
-		game.Frames(1);
-		Input.touchesNext[0] = new Touch { position = Input.touchesNext[0].position, phase = TouchPhase.Stationary };
-		game.Frames(frames);
-		Input.touchesNext[0] = new Touch { position = Input.touchesNext[0].position, phase = TouchPhase.Ended };
-		game.Frames(1);
-		Input.touchesNext.Clear();
-	}
-
 	[Fact]
 	public void PauseFreezesTheRaceAndResumeRestartAndMenuDoWhatTheySay()
 	{
@@ -64,7 +53,9 @@ public class InRaceTests : Race
 		ToGo();
 		Do("click setting on");
 		Assert.True(PausingApplication.paused);
-		Assert.True(Drawn("transparentScreen") && Drawn("accelButton2") && Drawn("joystickButton1") && Drawn("resumeImage"));
+		string shown = WhatShowPrints();
+		Assert.True(Drawn("accelButton2") && Drawn("joystickButton1"));
+		Assert.InRange(shown.IndexOf("draw transparentScreen"), 0, shown.IndexOf("button resumeImage"));
 		Do("click joystickButton1");
 		Assert.Equal(1, PlayerPrefs.GetInt("Controls"));
 		Assert.True(Drawn("joystickButton2") && Drawn("accelButton1"));
@@ -92,7 +83,7 @@ public class InRaceTests : Race
 		Assert.True(car.nitrousApplied);
 		Do("wait 1");
 		float speed = Car.rigidbody.velocity.magnitude;
-		HoldTouch("tortoiseButton", game, 90);
+		Do("touch tortoiseButton 1.5");
 		Assert.True(Car.rigidbody.velocity.magnitude < speed - 10);
 
 		float heading = Car.transform.eulerAngles.y;
@@ -110,9 +101,9 @@ public class InRaceTests : Race
 		Do("wait 0.1");
 		Assert.True(GameObject.Find("LeftButton").guiTexture.enabled);
 		heading = Car.transform.eulerAngles.y;
-		HoldTouch("RightButton", game, 30);
+		Do("touch RightButton 0.5");
 		Assert.InRange(Turn(heading, Car.transform.eulerAngles.y), 25, 35);
-		HoldTouch("steeringWheel", game, 5);
+		Do("touch steeringWheel 0.1");
 	}
 
 	[Fact]

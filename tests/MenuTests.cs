@@ -13,12 +13,16 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void SplashDrawsTheLogoThenLoadsTheMainMenuFourSecondsLater()
+	public void SplashDrawsTheLogoThenTheSplashScreenThenLoadsTheMainMenuFourSecondsLater()
 	{
 		Start();
 		Do("wait 1");
-		Assert.Contains(GUI.lastFrame, d => d.texture.name == "alverenLogo");
-		Do("wait 2.9");
+		Assert.Contains("draw alverenLogo at (0, 0, 800, 480)", WhatShowPrints());
+		Do("wait 2");
+		string shown = WhatShowPrints();
+		Assert.Contains("draw splashScreen at (0, 0, 800, 480)", shown);
+		Assert.DoesNotContain("alverenLogo", shown);
+		Do("wait 0.9");
 		Assert.Equal("Logo", Scene);
 		Do("wait 0.2");
 		Assert.Equal("MainMenu", Scene);

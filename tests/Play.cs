@@ -50,6 +50,14 @@ public class Play : IDisposable
 		foreach (string c in commands) Assert.True(game.Run(c), "not a command: " + c);
 	}
 
+	/// <summary>What the host's show command prints now.</summary>
+	protected string WhatShowPrints()
+	{
+		int from = printed.GetStringBuilder().Length;
+		Do("show");
+		return printed.ToString().Substring(from);
+	}
+
 	protected static string Scene { get { return Application.loadedLevelName; } }
 
 	protected static string Texture(string name) { return GameObject.Find(name).guiTexture.texture.name; }

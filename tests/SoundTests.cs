@@ -12,7 +12,6 @@ public class SoundTests : Race
 			.GetValue(SingletonSoundClassScript.Instance);
 	}
 
-	static AudioSource Music { get { return Source("backgroundSource"); } }
 	static AudioSource Engine { get { return Source("carEngineSource"); } }
 	static AudioSource Effects { get { return Source("carNitrousSource"); } }
 	static AudioSource Click { get { return Source("carMenuSource"); } }
@@ -25,33 +24,33 @@ public class SoundTests : Race
 		Do("click OptionButton", "click backButton", "click PlayButton", "wait 3", "key Escape");
 		Assert.Equal("MainMenu", Scene);
 		Assert.Same(first, SingletonSoundClassScript.Instance);
-		Assert.Single(EngineLoop.objects.Where(o => o.name == "SoundManager"));
+		Assert.Single(EngineLoop.objects, o => o.name == "SoundManager");
 		Assert.Equal(4, EngineLoop.objects.Single(o => o.name == "SoundManager").GetComponentsInChildren<AudioSource>().Length);
 	}
 
 	[Fact]
-	public void MenuMusicInTheMenusRaceMusicInTheRacePausedWithItAndMusicOffStaysOff()
+	public void MenuMusicInTheMenusRaceMusicAndEngineInTheRaceNeitherWhilePausedAndMusicOffStaysOff()
 	{
 		ToMainMenu();
 		Do("wait 0.1");
-		Assert.True(Music.isPlaying);
-		Assert.Equal("menuSound", Music.clip.name);
+		Assert.Contains("sound SoundManager: menuSound (volume 0.15, pitch 1)", WhatShowPrints());
 		Do("click PlayButton", "wait 3", "click Moscow", "wait 3", "click normalGui", "wait 3", "click play-off", "wait 3", "wait 3.1");
 		Assert.Equal("MoscowTrack", Scene);
-		Assert.Equal("inGameSound", Music.clip.name);
-		Assert.True(Music.isPlaying);
+		string shown = WhatShowPrints();
+		Assert.Contains("sound SoundManager: inGameSound (volume 0.15, pitch 1)", shown);
+		Assert.Contains("sound SoundManager: carEngineSound (volume 0.95,", shown);
+		Assert.DoesNotContain("menuSound", shown);
 		Do("key Escape");
-		Assert.False(Music.isPlaying);
+		Assert.DoesNotContain("sound ", WhatShowPrints());
 		Do("key Escape");
-		Assert.True(Music.isPlaying);
-		Do("key Escape", "click menuImage", "wait 0.1");
-		Assert.Equal("menuSound", Music.clip.name);
-		Assert.True(Music.isPlaying);
+		Assert.Contains("inGameSound", WhatShowPrints());
+		Do("key Escape", "click menuImage", "wait 1.1");
+		Assert.Contains("sound SoundManager: menuSound", WhatShowPrints());
 
 		Do("click OptionButton", "click musicTexture");
-		Assert.False(Music.isPlaying);
+		Assert.DoesNotContain("Sound (volume 0.15", WhatShowPrints());
 		Do("click backButton", "click PlayButton", "wait 3", "click Moscow", "wait 3", "click normalGui", "wait 3", "click play-off", "wait 5");
-		Assert.False(Music.isPlaying);
+		Assert.DoesNotContain("Sound (volume 0.15", WhatShowPrints());
 	}
 
 	[Fact]
