@@ -44,9 +44,9 @@ public class AICarCheckpointScript : MonoBehaviour
 		void Update ()
 		{
 
-				if (lapCounter == 1) {
-						// This is rewritten every frame during lap 1, so the start time ends up
-						// being the last frame of that lap.
+				// As for the player's car, the start time is reset while exactly one checkpoint has
+				// been passed, so timing starts when the second checkpoint is reached.
+				if (checkpointCounter == 1) {
 						raceStartTime = Time.time;
 				}
 				// Recorded only once, at the moment the player finishes, whether or not this car

@@ -76,8 +76,8 @@ public class ArrowButtonFunctionality : MonoBehaviour
                         rightButtonPressed = true;
                     }
                 }
-                // Any ended first touch releases both arrows, even when it ended outside them.
-                if (touch.phase == TouchPhase.Ended)
+                // Any ended or cancelled first touch releases both arrows, even when it ended outside them.
+                if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
                 {
                     leftButton.texture = leftUpButton; leftButtonPressed = false;
                     rightButton.texture = rightUpButton;

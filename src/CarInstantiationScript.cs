@@ -60,11 +60,12 @@ public class CarInstantiationScript : MonoBehaviour
 	}
 	void CreateAICars()
 	{
-		// aiCarPos and aiCarDragPos must be at least as long as aiCars. Position comes from one
-		// array and rotation from the other.
+		// aiCarPos and aiCarDragPos must be at least as long as aiCars. Drag races take the drag
+		// grid, the others the normal one.
+		Transform[] grid = RaceTypeSelection.raceType == "Drag" ? aiCarDragPos : aiCarPos;
 		for(int i=0;i<aiCars.Length;i++)
 		{
-			Instantiate(aiCars[i],aiCarPos[i].position,aiCarDragPos[i].rotation);
+			Instantiate(aiCars[i],grid[i].position,grid[i].rotation);
 			
 		}
 	}

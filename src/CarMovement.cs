@@ -392,11 +392,13 @@ public class CarMovement : MonoBehaviour
 					torque = 0;
 					DriverCharAnimation.leftTurn = false;
 					WheelRotationScript.turnWheelLeft = false;
-					WheelRotationScript.turnWheelRight = false;
+					// A right turn this frame keeps its wheel and skid trails.
+					if(!ArrowButtonFunctionality.rightButtonPressed)
+						WheelRotationScript.turnWheelRight = false;
 					FemaleCharAnimation.leftTurn = false;
 					
 					
-					if(!braked)
+					if(!braked && !ArrowButtonFunctionality.rightButtonPressed)
 					{
 						leftWheel.enabled = false;
 						rightWheel.enabled = false;
@@ -502,7 +504,7 @@ public class CarMovement : MonoBehaviour
 		// Gentle turns also rotate the transform directly by 0.25 degrees per frame, on top of the
 		// torque. Pitch and roll are zeroed, which keeps the car upright.
 		torque = rigidbody.mass * rotationSpeed * torque;
-		rigidbody.AddTorque(transform.up * torque );
+		rigidbody.AddTorque(transform.up * torque * Time.deltaTime);
 		transform.localEulerAngles = new Vector3(0,transform.localEulerAngles.y + 0.25f,0);
 	}
 	
@@ -610,8 +612,8 @@ public class CarMovement : MonoBehaviour
 		}
 		
 		// Visual effects show only above speed 20, so a boost from standstill pushes without
-		// effects.
-		if(rigidbody.velocity.magnitude >= 20 && nitrousTimer > 0)
+		// effects. Once the gauge has emptied they stay off.
+		if(rigidbody.velocity.magnitude >= 20 && nitrousTimer > 0 && nitrousApplied)
 		{
 			DriverCharAnimation.nitrous = true;
 			FemaleCharAnimation.nitrous = true;

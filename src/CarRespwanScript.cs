@@ -37,6 +37,9 @@ public class CarRespwanScript : MonoBehaviour
 		CurrentCheckpoint = 0;
 		
 		NoofCheckPoints = transform.GetComponent<CarCheckPointScript>().checkPointArray.Length;
+		// The first snapshot is the distance at the start, so the wrong-way check that comes before
+		// the first refresh compares with it.
+		preivousDistance = Vector3.Distance(transform.position, transform.GetComponent<CarCheckPointScript>().checkPointArray[0].transform.position);
 	
 		timeCounter = 0;
 		

@@ -87,8 +87,14 @@ public class ChangingGUITexture : MonoBehaviour
 	{
 		if(LeftBool==true)
 		{
-			// The rightmost slot takes the leftmost icon's texture as the carousel rotates.
-			rightMostPointer.texture=leftMostPointer.texture;
+			// As the carousel rotates, the rightmost and leftmost icons swap textures once, when the
+			// front icon starts to move.
+			if(frontPointer.transform.position.x==frontPosition.x)
+			{
+				Texture rightMostTexture=rightMostPointer.texture;
+				rightMostPointer.texture=leftMostPointer.texture;
+				leftMostPointer.texture=rightMostTexture;
+			}
 			
 			if(frontPointer.transform.position.x>leftPosition.x)
 			{
@@ -161,12 +167,14 @@ public class ChangingGUITexture : MonoBehaviour
 				
 				
 			}
-			else if(normalGUI.transform.position.x<=leftPosition.x)
+			else if(normalGUI.transform.position.x>=rightPosition.x)
 			{
-				normalGUI.transform.position = new Vector3(leftPosition.x,normalGUI.transform.position.y,normalGUI.transform.position.z);
+				normalGUI.transform.position = new Vector3(rightPosition.x,normalGUI.transform.position.y,normalGUI.transform.position.z);
 			}
 			
-			
+			// As with LeftBool, each right move stops after one frame unless the key is held.
+			RightBool=false;
+			checkPosition();
 		}
 	}
 	

@@ -68,6 +68,8 @@ public class DriverCharAnimation : MonoBehaviour
 		}
 		else if (reverse)
 		{
+			// The turning reverse branches below set the clip to Once; it holds its last frame again.
+			animation["reverse"].wrapMode = WrapMode.ClampForever;
 			transform.animation.CrossFade("reverse");
 			animation["reverse"].speed = 0.5f;
 		}
@@ -85,10 +87,10 @@ public class DriverCharAnimation : MonoBehaviour
 			transform.animation.CrossFade("rightReverse");
 		}
 	
-		else
+		else if (!animation.IsPlaying("idle"))
 		{
 			// Stopping all clips and resetting speeds clears the 0.3 and 0.5 playback speeds
-			// before idle resumes.
+			// before idle resumes. An idle that plays already goes on.
 			animation.Stop();
 			animation["rightTurn"].speed = 1;
 			animation["leftTurn"].speed = 1;

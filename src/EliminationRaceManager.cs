@@ -58,7 +58,7 @@ public class EliminationRaceManager : MonoBehaviour {
 			// The car is moved far off the track and untagged so the next tag search no longer
 			// finds it and the array shrinks.
 			aiCars[carNo].transform.position=new Vector3(10000,10000,10000);
-			aiCars[carNo].transform.tag=null;
+			aiCars[carNo].transform.tag="Untagged";
 		}
 	}
 }

@@ -22,7 +22,7 @@ public class LoadingImGDisplayScript : MonoBehaviour {
         loadingBar = GameObject.Find("bar").guiTexture;
         // Each step is one fifth of the distance from startingPoint to endingPoint. For example,
         // -1 to 1 gives steps of 0.4.
-        ratio = (Mathf.Abs(startingPoint) + endingPoint)/5 ;
+        ratio = (endingPoint - startingPoint)/5 ;
     }
 
     // Update is called once per frame

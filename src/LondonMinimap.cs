@@ -144,7 +144,7 @@ public class LondonMinimap : MonoBehaviour
     {
             carYrotation = player.eulerAngles.y;
 
-            // Headings from 0 to 30 match no branch, so the last icon and offset stay in use.
+            // eulerAngles.y lies in [0, 360), so the last band takes headings above 330 and up to 30.
             if (carYrotation > 30 && carYrotation <= 130)
             {
                 playerIcon = playerIcon1;
@@ -163,7 +163,7 @@ public class LondonMinimap : MonoBehaviour
                 subx = londonRx;
                 subz = londonRy;
             }
-            else if (carYrotation > 330 && carYrotation <= 430)
+            else if (carYrotation > 330 || carYrotation <= 30)
             {
                 playerIcon = playerIcon4;
                 subx = londonDx;
@@ -174,8 +174,7 @@ public class LondonMinimap : MonoBehaviour
             {
                 enemyCarYrotation = enemy[i].transform.eulerAngles.y;
 
-                // The same heading bands pick the enemy icons; an enemy that has never been in a
-                // band keeps a null icon.
+                // The same heading bands pick the enemy icons.
                 if (enemyCarYrotation > 30 && enemyCarYrotation <= 130)
                 {
                     enemyIcon[i] = enemyIcon1;
@@ -188,7 +187,7 @@ public class LondonMinimap : MonoBehaviour
                 {
                     enemyIcon[i] = enemyIcon3;
                 }
-                else if (enemyCarYrotation > 330 && enemyCarYrotation <= 430)
+                else if (enemyCarYrotation > 330 || enemyCarYrotation <= 30)
                 {
                     enemyIcon[i] = enemyIcon4;
                 }

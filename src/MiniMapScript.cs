@@ -81,6 +81,10 @@ public class MiniMapScript : MonoBehaviour
 				mapHeight = 100;
 				subx = 3450;
 				subz = 596;
+				// The enemy offsets sit where they do on the other tracks of this tier: 5 less in x, 30
+				// more in z.
+				enemySubX = 3445;
+				enemySubZ = 626;
 			}
 			else
 			{
@@ -159,8 +163,7 @@ public class MiniMapScript : MonoBehaviour
 	void Update()
 	{
 		carYrotation = player.eulerAngles.y;
-		// eulerAngles.y lies in [0, 360), so the last band is really (330, 360). Angles from 0 to
-		// 30 match no band and keep the previous icon; before any match, the icon is null.
+		// eulerAngles.y lies in [0, 360), so the last band takes headings above 330 and up to 30.
 		if(carYrotation > 30.0f && carYrotation <= 130.0f)
 		{
 			playerIcon = playerIcon1;
@@ -179,7 +182,7 @@ public class MiniMapScript : MonoBehaviour
 			subx = tempsubX;
 			subz = tempsubz;
 		}
-		else if(carYrotation > 330.0f && carYrotation <= 430.0f)
+		else if(carYrotation > 330.0f || carYrotation <= 30.0f)
 		{
 			playerIcon = playerIcon4;
 			subx = tempsubX;
@@ -201,7 +204,7 @@ public class MiniMapScript : MonoBehaviour
 			{
 				enemyIcon[i] = enemyIcon3;
 			}
-			else if(enemyCarYrotation > 330.0f && enemyCarYrotation <= 430.0f)
+			else if(enemyCarYrotation > 330.0f || enemyCarYrotation <= 30.0f)
 			{
 				enemyIcon[i] = enemyIcon4;
 			}
@@ -251,8 +254,7 @@ public class MiniMapScript : MonoBehaviour
 			enemypZ = GetEnemyMapPos(enemy[i].transform.position.z, mapWidth, sceneWidth);
 			enemyMapX = ((enemypX * -1.0f) - enemyiconHalfSize) + mapHeight;
         	enemyMapZ = enemypZ - enemyiconHalfSize ;
-			// enemyIcon[i] stays null until the car's heading falls in a band, so the icon is not
-			// drawn at first.
+			// enemyIcon[i] is set by Update, which runs before the first draw.
 			GUI.DrawTexture(new Rect(enemyMapZ * -1.0f,enemyMapX,enemyIconSize,enemyIconSize),enemyIcon[i]);
 			
 		}

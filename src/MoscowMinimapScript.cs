@@ -178,8 +178,7 @@ public class MoscowMinimapScript : MonoBehaviour
 	void Update()
 	{
 		carYrotation = player.eulerAngles.y;
-		// Before the car first points into one of the bands, subx and subz keep the Start values
-		// and the icon is null.
+		// eulerAngles.y lies in [0, 360), so the last band takes headings above 330 and up to 30.
 		if(carYrotation > 30.0f && carYrotation <= 130.0f)
 		{
 			playerIcon = playerIcon1;
@@ -198,7 +197,7 @@ public class MoscowMinimapScript : MonoBehaviour
 			subx = moscowRx;
 			subz = moscowRy;
 		}
-		else if(carYrotation > 330.0f && carYrotation <= 430.0f)
+		else if(carYrotation > 330.0f || carYrotation <= 30.0f)
 		{
 			playerIcon = playerIcon4;
 			subx = moscowDx;
@@ -220,7 +219,7 @@ public class MoscowMinimapScript : MonoBehaviour
 			{
 				enemyIcon[i] = enemyIcon3;
 			}
-			else if(enemyCarYrotation > 330.0f && enemyCarYrotation <= 430.0f)
+			else if(enemyCarYrotation > 330.0f || enemyCarYrotation <= 30.0f)
 			{
 				enemyIcon[i] = enemyIcon4;
 			}

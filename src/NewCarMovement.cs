@@ -20,7 +20,7 @@ public class NewCarMovement : MonoBehaviour
 		// Holding Up raises speed by one per frame toward the 100 cap. Holding Down lowers it, and
 		// it never goes below 0.
 		if (Input.GetKey (KeyCode.UpArrow)) {
-			if (speed > 100)
+			if (speed >= 100)
 				speed = 100;
 			else
 				speed++;

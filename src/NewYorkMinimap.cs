@@ -151,7 +151,7 @@ public class NewYorkMinimap : MonoBehaviour
 	{
 		carYrotation = player.eulerAngles.y;
 		// Each heading band has its own player offset, so the icon position can be tuned per icon
-		// texture. Headings from 0 to 30 keep the last offset and icon.
+		// texture. The last band takes headings above 330 and up to 30.
 		if(carYrotation > 30.0f && carYrotation <= 130.0f)
 		{
 			playerIcon = playerIcon1;
@@ -170,7 +170,7 @@ public class NewYorkMinimap : MonoBehaviour
 			subx = londonRx;
 			subz = londonRy;
 		}
-		else if(carYrotation > 330.0f && carYrotation <= 430.0f)
+		else if(carYrotation > 330.0f || carYrotation <= 30.0f)
 		{
 			playerIcon = playerIcon4;
 			subx = londonDx;
@@ -192,7 +192,7 @@ public class NewYorkMinimap : MonoBehaviour
 			{
 				enemyIcon[i] = enemyIcon3;
 			}
-			else if(enemyCarYrotation > 330.0f && enemyCarYrotation <= 430.0f)
+			else if(enemyCarYrotation > 330.0f || enemyCarYrotation <= 30.0f)
 			{
 				enemyIcon[i] = enemyIcon4;
 			}

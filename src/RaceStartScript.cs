@@ -57,12 +57,12 @@ public class RaceStartScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Covers a player car spawned after Start. FindWithTag returns null if it is still
-		// missing, and the next call then throws.
+		// Covers a player car spawned after Start. FindWithTag returns null while it is still
+		// missing, and the car is stopped once it is found.
 		if(car == null)
 		{
 			car = GameObject.FindWithTag("PlayerCar");
-			car.GetComponent<CarMovement>().enabled = false;
+			if(car != null) car.GetComponent<CarMovement>().enabled = false;
 		}
 		timer += Time.deltaTime;
 

@@ -47,6 +47,8 @@ public class RespwanEffect : MonoBehaviour {
 
 	void createRespwanEffect(){
 		Respawning = true;
+		// The grace period counts from the end of this blink.
+		respwanTimeCounter = 0;
 		// The count is checked before it is incremented, so the flag clears on the frame after the
 		// sixth toggle; six toggles of 0.3 s give about 1.8 s of blinking, ending visible.
 		if(count>=6){

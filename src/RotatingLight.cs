@@ -27,8 +27,7 @@ public class RotatingLight : MonoBehaviour
     void Update()
     {
         carYrotation = player.eulerAngles.y;
-        // eulerAngles.y lies in 0 to 360, so the range up to 430 never goes past 360 and headings
-        // of 0 to 30 match no branch, leaving the light where it is.
+        // eulerAngles.y lies in 0 to 360, so the last step takes headings above 340 and up to 30.
         if (carYrotation > 30 && carYrotation <= 150)
         {
             lightRotation = Quaternion.Euler(new Vector3(rotatX, lightRotationValue, rotatZ));
@@ -45,7 +44,7 @@ public class RotatingLight : MonoBehaviour
             lightRotation = Quaternion.Euler(new Vector3(rotatX, lightRotationValue + 180, rotatZ));
             transform.rotation = Quaternion.Lerp(transform.rotation, lightRotation, 2 * Time.deltaTime);
         }
-        else if (carYrotation > 340 && carYrotation <= 430)
+        else if (carYrotation > 340 || carYrotation <= 30)
         {
             lightRotation = Quaternion.Euler(new Vector3(rotatX, lightRotationValue + 270, rotatZ));
             transform.rotation = Quaternion.Lerp(transform.rotation, lightRotation, 2 * Time.deltaTime);

@@ -9,6 +9,8 @@ public class SteeringWheelScript : MonoBehaviour {
 	public Texture2D upSteer; 
 	public Texture2D rightSteer; 
 	public Texture2D downSteer; 
+	// The touch as it began; its later phases are compared with it.
+	Touch currTouch;
 	
 	void Start () {
 		
@@ -23,16 +25,16 @@ public class SteeringWheelScript : MonoBehaviour {
 		{
 			for(int i=0; i<Input.touchCount;i++)
 			{
-				Touch currTouch = Input.GetTouch(i);
+				if(Input.GetTouch(i).phase == TouchPhase.Began)
+					currTouch = Input.GetTouch(i);
 				
 				if(currTouch.phase == TouchPhase.Began)
 				{
 					if(steeringWheel.GetScreenRect().Contains(currTouch.position))
 					{
 					
-						// Reached only for touches in the Began phase, so this test is never true
-						// and the texture is not changed.
-						if(currTouch.phase == TouchPhase.Ended || currTouch.phase == TouchPhase.Moved)
+						// A touch that began on the wheel turns it the way it has moved since.
+						if(Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Moved)
 						{
 							{
 								if(currTouch.position.x>Input.GetTouch(i).position.x)

@@ -14,7 +14,7 @@ public class SurvivalCheckpointScript : MonoBehaviour
     void Start()
     {
         playerTransform = GameObject.FindWithTag("PlayerCar");
-        obj = new SurvivalRaceScript();
+        obj = (SurvivalRaceScript)FindObjectOfType(typeof(SurvivalRaceScript));
         CheckPointcounter = 0; 
         if (RaceTypeSelection.raceType == "Survival")
             gameObject.SetActive(true);

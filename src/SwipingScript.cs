@@ -39,6 +39,9 @@ public class SwipingScript : MonoBehaviour {
 					fingerDownTime=Time.time;
 				}
 			}
+			// A cancelled touch is no swipe, and the next one records its own start point.
+			if(t.phase==TouchPhase.Canceled)
+				fingerDownTime=-1f;
 		 	if(t.phase==TouchPhase.Ended)
 			{
 				// Horizontal swipes need more than 35 px and vertical ones more than 20 px; a

@@ -94,6 +94,9 @@ public class InRaceTests : Race
 		Assert.InRange(gentle, 7.5f, 20);
 		Do("tilt 0", "wait 0.5");
 		heading = Car.transform.eulerAngles.y;
+		Do("tilt -0.3", "wait 0.5", "tilt 0", "wait 0.5");
+		Assert.InRange(Turn(heading, Car.transform.eulerAngles.y), -gentle - 1, -gentle + 1);
+		heading = Car.transform.eulerAngles.y;
 		Do("tilt -0.5", "wait 0.5", "tilt 0");
 		Assert.InRange(Turn(heading, Car.transform.eulerAngles.y), -40, -gentle - 5);
 
@@ -103,7 +106,19 @@ public class InRaceTests : Race
 		heading = Car.transform.eulerAngles.y;
 		Do("touch RightButton 0.5");
 		Assert.InRange(Turn(heading, Car.transform.eulerAngles.y), 25, 35);
-		Do("touch steeringWheel 0.1");
+		Input.touchesNext.Add(new Touch { position = game.Find("RightButton").Value, phase = TouchPhase.Stationary });
+		game.Frames(2);
+		Assert.True(Part("leftTrail").GetComponent<TrailRenderer>().enabled);
+		Input.touchesNext.Clear();
+		game.Frames(1);
+
+		Vector2 wheel = game.Find("steeringWheel").Value;
+		Input.touchesNext.Add(new Touch { position = wheel, phase = TouchPhase.Began });
+		game.Frames(1);
+		Input.touchesNext[0] = new Touch { position = new Vector2(wheel.x - 20, wheel.y), phase = TouchPhase.Moved };
+		game.Frames(1);
+		Assert.Equal("leftSteer", Texture("steeringWheel"));
+		Input.touchesNext.Clear();
 	}
 
 	[Fact]
@@ -120,9 +135,11 @@ public class InRaceTests : Race
 		Assert.True(new Vector3(Car.rigidbody.velocity.x, 0, Car.rigidbody.velocity.z).magnitude < 1);
 		Do("wait 0.35");
 		Assert.False(Car.renderer.enabled);
-		Do("wait 2");
+		while (CarRespwanScript.CARRESPWANED) game.Frames(1);
+		int grace = 0;
+		while (RespwanEffect.Respawning && grace++ < 200) game.Frames(1);
+		Assert.InRange(grace, 89, 91);
 		Assert.True(Car.renderer.enabled);
-		Assert.False(CarRespwanScript.CARRESPWANED);
 
 		Do("wait 1.5");
 		Car.transform.rotation = Quaternion.Euler(0, last.eulerAngles.y + 180, 0);
@@ -141,6 +158,12 @@ public class InRaceTests : Race
 		while (!CarRespwanScript.CARRESPWANED && frames++ < 600) game.Frames(1);
 		Assert.InRange(frames, 1, 400);
 		Assert.InRange(Car.transform.position.x, last.position.x - 2, last.position.x + 2);
+
+		// The race restarts with the car 60 m further back, 75 m from the first checkpoint.
+		Do("key Escape", "click restartImage");
+		Car.transform.position -= Car.transform.forward * 60;
+		Do("wait 8.1", "wait 3");
+		Assert.False(GameObject.Find("WrongWay").guiText.enabled);
 	}
 
 	[Theory]
@@ -160,6 +183,11 @@ public class InRaceTests : Race
 		Car.transform.rotation = Quaternion.Euler(0, 270, 0);
 		game.Frames(1);
 		Assert.True(Drawn("playerIcon3"));
+		Car.transform.rotation = Quaternion.Euler(0, 10, 0);
+		foreach (GameObject o in GameObject.FindGameObjectsWithTag("AICar")) o.transform.rotation = Quaternion.Euler(0, 10, 0);
+		game.Frames(1);
+		Assert.True(Drawn("playerIcon4"));
+		Assert.Equal(4, GUI.lastFrame.Count(d => d.texture != null && d.texture.name == "enemyIcon4"));
 		Do("key Escape");
 		Assert.False(Drawn("miniMap"));
 		Do("key Escape", "wait 0.1");
@@ -198,6 +226,11 @@ public class InRaceTests : Race
 		for (int i = 0; i < 900 && Car.rigidbody.velocity.magnitude < 52; i++) Drive(0.05f);
 		game.Frames(1);
 		Assert.True(GameObject.Find("RadialBlur").GetComponent<ParticleSystem>().isPlaying);
+		Car.GetComponent<CarMovement>().nitrousHeight = 1;
+		CarMovement.nitrousTimer = 50;
+		Do("key S", "wait 0.1");
+		Assert.False(GameObject.Find("nitrousFlame").GetComponent<ParticleEmitter>().emit);
+		Assert.False(NitrousCameraEffectScript.nitrousApplied);
 		Input.keys.Add(KeyCode.Space);
 		game.Frames(300);
 		Assert.False(GameObject.Find("RadialBlur").GetComponent<ParticleSystem>().isPlaying);

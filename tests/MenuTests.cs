@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
@@ -231,6 +232,15 @@ public class MenuTests : Play
 		Do("hold LeftArrow 0.5");
 		Assert.True(GameObject.Find("normalGUI").transform.position.x < front);
 		Assert.Equal(0.1f, GameObject.Find("dragGUI").transform.position.x, 3);
+		string[] modes = { "survivalGUI", "dragGUI", "normalGUI", "timeTrailGUI", "eliminationGUI" };
+		Assert.Equal(5, modes.Select(Texture).Distinct().Count());
+
+		Transform normal = GameObject.Find("normalGUI").transform;
+		float left = normal.position.x;
+		Do("key RightArrow", "wait 0.5");
+		Assert.Equal(left + 0.5f / 60, normal.position.x, 4);
+		Do("hold RightArrow 1");
+		Assert.Equal(GameObject.Find("timeTrailGUI").transform.position.x, normal.position.x);
 	}
 
 	[Fact]

@@ -128,6 +128,7 @@ public class RaceTests : Race
 		Do("wait 30");
 		Assert.All(ai, o => Assert.True(o.GetComponent<AICarCheckpointScript>().checkpointCounter >= 6));
 		Assert.All(ai, o => Assert.True(o.GetComponent<AIMovementScript>().speed > 20));
+		Assert.All(ai, o => Assert.True(o.GetComponent<AICarCheckpointScript>().raceStartTime < Time.time - 20));
 
 		GameObject zone = GameObject.FindGameObjectsWithTag("Brake")[0];
 		GameObject rival = ai[1];

@@ -30,6 +30,14 @@ namespace UnityEngine
 			return copy;
 		}
 		public static void Destroy(Object obj) { EngineLoop.pendingDestroy.Add(obj); }
+		public static Object FindObjectOfType(Type type)
+		{
+			foreach (GameObject go in EngineLoop.objects)
+				if (go.activeInHierarchy && !go.prefab)
+					foreach (Component c in go.components)
+						if (type.IsInstanceOfType(c)) return c;
+			return null;
+		}
 		public static void DontDestroyOnLoad(Object obj)
 		{
 			GameObject go = obj as GameObject ?? ((Component)obj).gameObject;
@@ -40,7 +48,7 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		string _tag = "Untagged";
-		public string tag { get { return _tag; } set { _tag = value ?? "Untagged"; } }
+		public string tag { get { return _tag; } set { if (value == null) throw new ArgumentNullException("tag"); _tag = value; } }
 		public bool activeSelf { get; private set; }
 		public bool activeInHierarchy
 		{

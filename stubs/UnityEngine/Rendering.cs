@@ -110,6 +110,7 @@ namespace UnityEngine
 		}
 		public void CrossFade(string clipName) { Play(clipName); }
 		public void Stop() { playing = null; }
+		public bool IsPlaying(string clipName) { return playing == clipName; }
 
 		internal override void Copied(Component original)
 		{
