@@ -50,7 +50,7 @@ public class CarCheckPointScript : MonoBehaviour
         currentLap = 0;
         checkpointCounter = 0;
         lapCount = StartingDifferentRace.noOfLaps;
-		laps.guiText.text = string.Empty + currentLap+"/"+lapCount;
+		laps.guiText.text = "" + currentLap+"/"+lapCount;
 		loadTimeTrailItems();
 		cameraObject =  GameObject.FindGameObjectWithTag("MainCamera");
         SurvivalRaceScript.counter = 10;
@@ -104,12 +104,12 @@ public class CarCheckPointScript : MonoBehaviour
         if (checkpointCounter == 1)
             raceStartTime = Time.time;
 
-		laps.guiText.text = string.Empty + currentLap+"/"+lapCount;
+		laps.guiText.text = "" + currentLap+"/"+lapCount;
         // The race ends when the laps are run, the player is eliminated, or the survival counter
         // reaches zero. Start sets that counter to 10 so it does not end the race at once.
         if (currentLap > AfterRAceRankingsScript.noOfLaps || EliminationRaceManager.PlayerEliminated || SurvivalRaceScript.counter <= 0)
         {
-            laps.guiText.text = string.Empty + lapCount+"/"+lapCount;
+            laps.guiText.text = "" + lapCount+"/"+lapCount;
             // The rank and results are recorded once only, but the coroutine below is started
             // again every frame until the scene changes.
             if (executeOnlyOnce)
@@ -132,7 +132,7 @@ public class CarCheckPointScript : MonoBehaviour
 		{
 			playerRaceTime = Time.time - raceStartTime;
 			// Shown as minutes.seconds.hundredths. For example, 75.42 s shows as "1.15.42".
-			playerTimeText.guiText.text = string.Empty + Mathf.Floor(playerRaceTime / 60) + "." + Mathf.Floor((playerRaceTime > 60) ? (playerRaceTime % 60) : playerRaceTime) + "." + Mathf.Floor((playerRaceTime - Mathf.Floor(playerRaceTime)) * 100);
+			playerTimeText.guiText.text = "" + Mathf.Floor(playerRaceTime / 60) + "." + Mathf.Floor((playerRaceTime > 60) ? (playerRaceTime % 60) : playerRaceTime) + "." + Mathf.Floor((playerRaceTime - Mathf.Floor(playerRaceTime)) * 100);
 		}
 
 		playerTime = Time.time - raceStartTime;
@@ -149,11 +149,11 @@ public class CarCheckPointScript : MonoBehaviour
         // Each track has its own minimap component on the main camera, and only that component is
         // switched off.
         if (Application.loadedLevelName == "LondonTrack")
-            (cameraObject.GetComponent<LondonMinimap>()).enabled = false;
+            cameraObject.GetComponent<LondonMinimap>().enabled = false;
         else if (Application.loadedLevelName == "MoscowTrack")
-            (cameraObject.GetComponent<MoscowMinimapScript>()).enabled = false;
+            cameraObject.GetComponent<MoscowMinimapScript>().enabled = false;
         else
-            (cameraObject.GetComponent<MiniMapScript>()).enabled = false;
+            cameraObject.GetComponent<MiniMapScript>().enabled = false;
         raceOverTexture.guiTexture.enabled = true;
 	    // The race-over texture stays on screen for 2 seconds before the car stops and the reward
 	    // scene loads.

@@ -40,7 +40,7 @@ public class CarRankingScript : MonoBehaviour {
 			// The player's next checkpoint is read through a static index, so this assumes a
 			// single player car.
 			distanceFromNextCheckpoint= Vector3.Distance(transform.position,transform.GetComponent<CarCheckPointScript>().checkPointArray[CarCheckPointScript.currentCheckpoint].transform.position);
-		    ranking.text=string.Empty+rank+"/"+noOfCars;
+		    ranking.text=""+rank+"/"+noOfCars;
 		}
 		else {
 			checkpointCounter=transform.GetComponent<AICarCheckpointScript>().checkpointCounter;

@@ -166,10 +166,6 @@ public class CarRespwanScript : MonoBehaviour
 	
 		}
 		
-		Quaternion temRotation = transform.rotation;
-		
-		temRotation.y = rotation.y;
-		
 		// Height is kept and only x and z move to the checkpoint. The full checkpoint rotation
 		// replaces the car's rotation.
 		transform.position = position;

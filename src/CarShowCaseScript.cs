@@ -8,7 +8,7 @@ public class CarShowCaseScript : MonoBehaviour {
 	public static GameObject cloneCar;
 	void Start () {
 		CreateAndShowCars();
-		carBase=GameObject.Find("CarBase") as GameObject;
+		carBase=GameObject.Find("CarBase");
 	}
 	
 	void Update () {

@@ -37,10 +37,10 @@ public class ColorButtonFunctionality : MonoBehaviour {
 		
 		// These lookups depend on the scene object names matching exactly. If a name is missing,
 		// Find returns null and the access throws here.
-		color1Button = (GUITexture) GameObject.Find("1Color").guiTexture;
-		color2Button = (GUITexture) GameObject.Find("2Color").guiTexture;
-		color3Button = (GUITexture) GameObject.Find("3Color").guiTexture;
-		color4Button = (GUITexture) GameObject.Find("4Color").guiTexture;
+		color1Button = GameObject.Find("1Color").guiTexture;
+		color2Button = GameObject.Find("2Color").guiTexture;
+		color3Button = GameObject.Find("3Color").guiTexture;
+		color4Button = GameObject.Find("4Color").guiTexture;
 
 	}
 	

@@ -60,12 +60,12 @@ public class PlayButtonFuntionality : MonoBehaviour {
 		STARTRACE = false;
 		DISPLAYBUYBUTTON = false;
 		
-		playButton = (GUITexture) GameObject.Find("play-off").guiTexture;
+		playButton = GameObject.Find("play-off").guiTexture;
 	
 		
-		buyMoneyBoard = (GUITexture) GameObject.Find("bord").guiTexture;
-		boardBuyButton = (GUITexture) GameObject.Find("buy 2 off").guiTexture;
-		closeButton = (GUITexture) GameObject.Find("close off").guiTexture;
+		buyMoneyBoard = GameObject.Find("bord").guiTexture;
+		boardBuyButton = GameObject.Find("buy 2 off").guiTexture;
+		closeButton = GameObject.Find("close off").guiTexture;
 		
 
 		

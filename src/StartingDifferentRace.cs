@@ -4,7 +4,6 @@ public class StartingDifferentRace : MonoBehaviour {
 
 
 	public static int noOfLaps;
-	public StartingDifferentRace(){}
 
 	/// <summary>
 	/// Awake sets the static lap count before other scripts read it in Start.

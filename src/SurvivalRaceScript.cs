@@ -11,8 +11,6 @@ public class SurvivalRaceScript : MonoBehaviour {
 	public static int counter = 10;
 	public float timeLimit;
 
-	public SurvivalRaceScript(){
-	}
 	// Use this for initialization
 	void Start () {
 		timer = 0;
@@ -41,7 +39,7 @@ public class SurvivalRaceScript : MonoBehaviour {
 			AfterRAceRankingsScript.playerCompletedRace=true;
 		}
 		GUISizeAdjustment.AutoResize();
-		timerVariable.guiText.text=string.Empty+counter;
+		timerVariable.guiText.text=""+counter;
 	}
 	public void ResetTimer()
 	{
