@@ -8,8 +8,8 @@ public class AfterRAceRankingsScript : MonoBehaviour {
 
 	public static bool playerCompletedRace;
 	public int lapsInRace;
-	public float timeVar;
-	public float time2;
+	public float playerFinishTime;
+	public float finishTimeFraction;
 	public GUIText raceOverMessage;
 	public GameObject[] cars;
 	public GameObject playerCar;
@@ -32,14 +32,14 @@ public class AfterRAceRankingsScript : MonoBehaviour {
 		// This runs again on every frame after completion and writes the same values each time.
 		if(playerCompletedRace){
 			playerCar=GameObject.FindGameObjectWithTag("PlayerCar");
-			timeVar=playerCar.transform.GetComponent<CarCheckPointScript>().raceEndTime;
+			playerFinishTime=playerCar.transform.GetComponent<CarCheckPointScript>().raceEndTime;
 			
 			if(RaceTypeSelection.raceType=="Normal"){
-				// time2 keeps only the fractional seconds; for example 83.4 gives 0.4.
-				time2=timeVar-Mathf.Floor(timeVar);
+				// finishTimeFraction keeps only the fractional seconds; for example 83.4 gives 0.4.
+				finishTimeFraction=playerFinishTime-Mathf.Floor(playerFinishTime);
 			}
 			else if(RaceTypeSelection.raceType=="Elimination"){
-				time2=timeVar-Mathf.Floor(timeVar);
+				finishTimeFraction=playerFinishTime-Mathf.Floor(playerFinishTime);
 				if (EliminationRaceManager.PlayerEliminated){
 					raceOverMessage.guiText.text="You are Eliminated";
 				}
@@ -49,20 +49,20 @@ public class AfterRAceRankingsScript : MonoBehaviour {
 			else if(RaceTypeSelection.raceType=="TimeTrail"){
 				// Five second bands: within TOTALTIME is 1st, within +5 is 2nd, +10 is 3rd, +15 is
 				// 4th, and anything slower is 5th.
-				if(timeVar<AISpeedSetter.TOTALTIME){
+				if(playerFinishTime<AISpeedSetter.TOTALTIME){
 					RewardingPlayerWithMoneyScript.playerRankAtEnd=1;
 					DisplayingRanksAfterRAce.playerCarRank=1;
 				}
-				else if(timeVar<AISpeedSetter.TOTALTIME+5){
+				else if(playerFinishTime<AISpeedSetter.TOTALTIME+5){
 					RewardingPlayerWithMoneyScript.playerRankAtEnd=2;
 					DisplayingRanksAfterRAce.playerCarRank=2;
 				}
-				else if(timeVar<AISpeedSetter.TOTALTIME+10){
+				else if(playerFinishTime<AISpeedSetter.TOTALTIME+10){
 					RewardingPlayerWithMoneyScript.playerRankAtEnd=3;
 					DisplayingRanksAfterRAce.playerCarRank=3;
 				}
 				
-				else if(timeVar<AISpeedSetter.TOTALTIME+15){
+				else if(playerFinishTime<AISpeedSetter.TOTALTIME+15){
 					RewardingPlayerWithMoneyScript.playerRankAtEnd=4;
 					DisplayingRanksAfterRAce.playerCarRank=4;
 				}

@@ -23,7 +23,7 @@ public class CarRespwanScript : MonoBehaviour
 	private float WrongWayTimrlimit;
 	private float WrongWayTimeCounter;
 	private float timeCounter;
-	private float timeCounter2 ;
+	private float updateTimeCounter ;
 	private Vector3 checkingReverseSpeed ;
 	private GameObject mainCamera;
 	private float initailCarHeight;
@@ -59,7 +59,7 @@ public class CarRespwanScript : MonoBehaviour
 		}
 		
 		updateTimeLimit = 3f;
-		timeCounter2 = 0;
+		updateTimeCounter = 0;
 		CARRESPWANED = false;
 		
 		mainCamera = GameObject.Find ("Main Camera");
@@ -77,7 +77,7 @@ public class CarRespwanScript : MonoBehaviour
 		if(!PausingApplication.paused)
 		{
 			timeCounter += Time.deltaTime;
-			timeCounter2 += Time.deltaTime;
+			updateTimeCounter += Time.deltaTime;
 			WrongWayTimeCounter += Time.deltaTime;
 			
 			if(timeCounter >= timeLimit)
@@ -119,11 +119,11 @@ public class CarRespwanScript : MonoBehaviour
 			{
 			    updateTimeLimit = 3f;
 			}
-			if(timeCounter2 >= updateTimeLimit)
+			if(updateTimeCounter >= updateTimeLimit)
 			{
 				preivousDistance = distanceFromNextCheckpoint;
 				lastCheckpoint = CurrentCheckpoint;
-				timeCounter2 = 0;
+				updateTimeCounter = 0;
 			}
 			
 			// Rising 2.5 above the starting height, for example after a flip or a launch, respawns
@@ -171,7 +171,7 @@ public class CarRespwanScript : MonoBehaviour
 		transform.position = position;
 		transform.rotation =rotation;
 		timeCounter = 0;
-		timeCounter2 = 0;
+		updateTimeCounter = 0;
 		WrongWayTimeCounter = 0;
 		
 		

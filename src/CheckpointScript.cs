@@ -7,15 +7,15 @@ using UnityEngine;
 public class CheckpointScript : MonoBehaviour
 {
 
-    public static GameObject playerTransform = null;
-    public EliminationRaceManager obj;
+    public static GameObject playerCar = null;
+    public EliminationRaceManager eliminationManager;
     // Use this for initialization
     void Start()
     {
-        playerTransform = GameObject.FindWithTag("PlayerCar");
+        playerCar = GameObject.FindWithTag("PlayerCar");
         // EliminationRaceManager is created with new rather than added as a component, so it does
         // not get Unity callbacks.
-        obj = new EliminationRaceManager();
+        eliminationManager = new EliminationRaceManager();
         if (RaceTypeSelection.raceType == "Survival")
             gameObject.SetActive(false);
     }
@@ -27,17 +27,17 @@ public class CheckpointScript : MonoBehaviour
 
         // Only the player's next expected checkpoint counts. The index comes from the shared
         // static on CarCheckPointScript.
-        if (transform == playerTransform.GetComponent<CarCheckPointScript>().checkPointArray[CarCheckPointScript.currentCheckpoint].transform)
+        if (transform == playerCar.GetComponent<CarCheckPointScript>().checkPointArray[CarCheckPointScript.currentCheckpoint].transform)
         {
            
-            if (CarCheckPointScript.currentCheckpoint + 1 < playerTransform.transform.GetComponent<CarCheckPointScript>().checkPointArray.Length)
+            if (CarCheckPointScript.currentCheckpoint + 1 < playerCar.transform.GetComponent<CarCheckPointScript>().checkPointArray.Length)
             {
                 if (CarCheckPointScript.currentCheckpoint == 0)
                 {
                     CarCheckPointScript.currentLap++;
                     // Elimination ranks are checked at the start of every lap except the first.
                     if (RaceTypeSelection.raceType == "Elimination" && CarCheckPointScript.currentLap > 1)
-                        obj.CheckRanks();
+                        eliminationManager.CheckRanks();
 
                 }
                 CarCheckPointScript.currentCheckpoint++;
@@ -46,7 +46,7 @@ public class CheckpointScript : MonoBehaviour
             else
                 CarCheckPointScript.currentCheckpoint = 0;
 
-            playerTransform.GetComponent<CarCheckPointScript>().checkpointCounter++;
+            playerCar.GetComponent<CarCheckPointScript>().checkpointCounter++;
         }
     }
 

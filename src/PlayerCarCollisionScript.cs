@@ -20,7 +20,7 @@ public class PlayerCarCollisionScript : MonoBehaviour {
 	private RaycastHit hitLeft;
 	private RaycastHit hitRight;
 	private RaycastHit hitFront;
-	private RaycastHit hitBack;
+	private RaycastHit hitFrontLeft;
 	private RaycastHit hitBL;
 	private RaycastHit hitBR;
 	private RaycastHit hitMiddleL;
@@ -181,11 +181,9 @@ public class PlayerCarCollisionScript : MonoBehaviour {
 
 		if(frontLeft)
 		{
-			// The front-left probe stores its result in hitBack; the name has no effect on what it
-			// does.
-			if(Physics.Raycast(transform.position,transform.right,out hitBack,1f))
+			if(Physics.Raycast(transform.position,transform.right,out hitFrontLeft,1f))
 			{
-				if (hitBack.collider.gameObject.tag == "Track") {
+				if (hitFrontLeft.collider.gameObject.tag == "Track") {
 					this.gameObject.transform.parent.transform.Rotate(0, 10, 0);
 					if(this.transform.parent.rigidbody.velocity.magnitude>10){
 						this.transform.parent.rigidbody.AddForce(-this.transform.parent.transform.forward*20000);
@@ -195,7 +193,7 @@ public class PlayerCarCollisionScript : MonoBehaviour {
 					}
 
 				}
-				if(hitBack.collider.gameObject.tag=="AICar")
+				if(hitFrontLeft.collider.gameObject.tag=="AICar")
 				{
 					if(this.transform.parent.rigidbody.velocity.magnitude>20){
 						this.transform.parent.rigidbody.AddForce(-this.transform.parent.transform.forward*30000);

@@ -6,29 +6,29 @@ using UnityEngine;
 /// </summary>
 public class RankgSystem : MonoBehaviour
 {
-    public GameObject[] obj;
+    public GameObject[] aiCars;
     public GameObject playerCar;
-    public CarRankingScript[] tempObj;
+    public CarRankingScript[] carRankings;
     int[] tempRankArray;
     public int noOfAICars = 6;
     // Use this for initialization
     void Start()
     {
-        obj = new GameObject[noOfAICars];
+        aiCars = new GameObject[noOfAICars];
         // The array allocated just above is replaced here, so the car count comes from the "AICar"
         // tag and noOfAICars plays no part.
-        obj = GameObject.FindGameObjectsWithTag("AICar"); 
+        aiCars = GameObject.FindGameObjectsWithTag("AICar"); 
         playerCar = GameObject.FindGameObjectWithTag("PlayerCar");
-        tempObj = new CarRankingScript[obj.Length + 1];
-        tempRankArray = new int[obj.Length + 1];
-        for (int i = 0; i < obj.Length; i++)
+        carRankings = new CarRankingScript[aiCars.Length + 1];
+        tempRankArray = new int[aiCars.Length + 1];
+        for (int i = 0; i < aiCars.Length; i++)
         {
-            tempObj[i] = obj[i].transform.GetComponent<CarRankingScript>();
-            tempRankArray[i] = tempObj.Length;
+            carRankings[i] = aiCars[i].transform.GetComponent<CarRankingScript>();
+            tempRankArray[i] = carRankings.Length;
         }
 
-        tempObj[tempObj.Length - 1] = playerCar.transform.GetComponent<CarRankingScript>();
-        tempRankArray[tempRankArray.Length - 1] = tempObj.Length;
+        carRankings[carRankings.Length - 1] = playerCar.transform.GetComponent<CarRankingScript>();
+        tempRankArray[tempRankArray.Length - 1] = carRankings.Length;
     }
 
     // Update is called once per frame
@@ -38,40 +38,40 @@ public class RankgSystem : MonoBehaviour
         // "PlayerCar" exists.
         if (playerCar == null)
         {
-            obj = new GameObject[noOfAICars];
-            obj = GameObject.FindGameObjectsWithTag("AICar");
+            aiCars = new GameObject[noOfAICars];
+            aiCars = GameObject.FindGameObjectsWithTag("AICar");
             playerCar = GameObject.FindGameObjectWithTag("PlayerCar");
-            tempObj = new CarRankingScript[obj.Length + 1];
-            tempRankArray = new int[obj.Length + 1];
-            for (int i = 0; i < obj.Length; i++)
+            carRankings = new CarRankingScript[aiCars.Length + 1];
+            tempRankArray = new int[aiCars.Length + 1];
+            for (int i = 0; i < aiCars.Length; i++)
             {
-                tempObj[i] = obj[i].transform.GetComponent<CarRankingScript>();
-                tempRankArray[i] = tempObj.Length;
+                carRankings[i] = aiCars[i].transform.GetComponent<CarRankingScript>();
+                tempRankArray[i] = carRankings.Length;
             }
 
-            tempObj[tempObj.Length-1] = playerCar.transform.GetComponent<CarRankingScript>();
-            tempRankArray[tempRankArray.Length-1] = tempObj.Length;
+            carRankings[carRankings.Length-1] = playerCar.transform.GetComponent<CarRankingScript>();
+            tempRankArray[tempRankArray.Length-1] = carRankings.Length;
         }
         // Each pair is compared once. More checkpoints wins; on a tie, being nearer the next
         // checkpoint wins. With 7 cars the leader goes from 7 to 1.
-        for (int i = 1; i < tempObj.Length; i++)
+        for (int i = 1; i < carRankings.Length; i++)
         {
             for (int j = 0; j < i; j++)
             {
-                if (tempObj[j].checkpointCounter > tempObj[i].checkpointCounter)
+                if (carRankings[j].checkpointCounter > carRankings[i].checkpointCounter)
                 {
                     // Rank is clamped at 1, so a car never goes below first place.
                     if(tempRankArray[j]>1)
                     tempRankArray[j] -=1;
                 }
-                else if (tempObj[j].checkpointCounter < tempObj[i].checkpointCounter)
+                else if (carRankings[j].checkpointCounter < carRankings[i].checkpointCounter)
                 {
                     if(tempRankArray[i]>1)
                     tempRankArray[i] -=1;
                 }
-                else if(tempObj[i].rank == tempObj[j].rank || tempObj[i].checkpointCounter == tempObj[j].checkpointCounter)
+                else if(carRankings[i].rank == carRankings[j].rank || carRankings[i].checkpointCounter == carRankings[j].checkpointCounter)
                 {
-                    if (tempObj[j].distanceFromNextCheckpoint < tempObj[i].distanceFromNextCheckpoint)
+                    if (carRankings[j].distanceFromNextCheckpoint < carRankings[i].distanceFromNextCheckpoint)
                     {
                         if(tempRankArray[j]>1)
                         tempRankArray[j] -=1;
@@ -95,10 +95,10 @@ public class RankgSystem : MonoBehaviour
     /// </summary>
     void copyRanksAndResetTempRank()
     {
-        for (int i = 0; i < tempObj.Length; i++)
+        for (int i = 0; i < carRankings.Length; i++)
         {
-            tempObj[i].rank = tempRankArray[i];
-            tempRankArray[i] = tempObj.Length;
+            carRankings[i].rank = tempRankArray[i];
+            tempRankArray[i] = carRankings.Length;
         }
     }
 }

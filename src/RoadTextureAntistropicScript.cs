@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class RoadTextureAntistropicScript : MonoBehaviour
 {
-    public int val,val2 ;
+    public int anisoLevelAfter,anisoLevelBefore ;
     /// <summary>
     /// Turns on anisotropic filtering for the whole game, not just this renderer.
     /// </summary>
@@ -14,10 +14,10 @@ public class RoadTextureAntistropicScript : MonoBehaviour
     // Use this for initialization
     void Start()
     {  
-        // val2 and val record the level before and after setting it on the shared texture.
-        val2 = renderer.material.mainTexture.anisoLevel;
+        // Records the level before and after setting it on the shared texture.
+        anisoLevelBefore = renderer.material.mainTexture.anisoLevel;
         renderer.sharedMaterial.mainTexture.anisoLevel = 9;
-        val = renderer.material.mainTexture.anisoLevel;
+        anisoLevelAfter = renderer.material.mainTexture.anisoLevel;
     }
 
     // Update is called once per frame

@@ -7,14 +7,14 @@ using UnityEngine;
 public class SurvivalCheckpointScript : MonoBehaviour
 {
 
-    public static GameObject playerTransform = null;
+    public static GameObject playerCar = null;
     public static int CheckPointcounter = 0;
-    public SurvivalRaceScript obj;
+    public SurvivalRaceScript survivalRace;
  
     void Start()
     {
-        playerTransform = GameObject.FindWithTag("PlayerCar");
-        obj = (SurvivalRaceScript)FindObjectOfType(typeof(SurvivalRaceScript));
+        playerCar = GameObject.FindWithTag("PlayerCar");
+        survivalRace = (SurvivalRaceScript)FindObjectOfType(typeof(SurvivalRaceScript));
         CheckPointcounter = 0; 
         if (RaceTypeSelection.raceType == "Survival")
             gameObject.SetActive(true);
@@ -27,14 +27,14 @@ public class SurvivalCheckpointScript : MonoBehaviour
         if (!other.CompareTag("PlayerCar"))
             return;
 
-        if (transform == playerTransform.GetComponent<CarCheckPointScript>().checkPointArray[CarCheckPointScript.currentCheckpoint].transform)
+        if (transform == playerCar.GetComponent<CarCheckPointScript>().checkPointArray[CarCheckPointScript.currentCheckpoint].transform)
         {
 
             // The timer is reset before the lap and checkpoint state moves on, so every valid
             // checkpoint, including the wrapping one, grants more time.
-            obj.ResetTimer();
+            survivalRace.ResetTimer();
             CheckPointcounter++;
-            if (CarCheckPointScript.currentCheckpoint + 1 < playerTransform.transform.GetComponent<CarCheckPointScript>().checkPointArray.Length)
+            if (CarCheckPointScript.currentCheckpoint + 1 < playerCar.transform.GetComponent<CarCheckPointScript>().checkPointArray.Length)
             {
                 if (CarCheckPointScript.currentCheckpoint == 0)
                     CarCheckPointScript.currentLap++;
@@ -45,7 +45,7 @@ public class SurvivalCheckpointScript : MonoBehaviour
                 CarCheckPointScript.currentCheckpoint = 0;
 
             
-            playerTransform.GetComponent<CarCheckPointScript>().checkpointCounter++;
+            playerCar.GetComponent<CarCheckPointScript>().checkpointCounter++;
         }
     }
 
